@@ -8,8 +8,7 @@ public class clsStr
 	//	文字に'を付ける
     public string StrChange(string str)
     {
-        string StrChange = "'" + str + "'";
-        return StrChange;
+        return "'" + str + "'";
     }
 
 	//	数値かどうか
