@@ -69,10 +69,10 @@ public class clsStr
     {
         int vRet;
         bool il_Flg;
-        int ios_son = str.Length;
+        int intLength = str.Length;
         il_Flg = false;
 
-        for (vRet = 0; vRet < ios_son; vRet++) {
+        for (vRet = 0; vRet < intLength; vRet++) {
             if (str.Substring(vRet, 1) == cc) {
                 il_Flg = true;
                 break;
